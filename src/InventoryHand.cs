@@ -1,0 +1,6 @@
+/// <summary>
+/// Marker hand for inventory items.
+/// </summary>
+public sealed class InventoryHand : DropHand
+{
+}

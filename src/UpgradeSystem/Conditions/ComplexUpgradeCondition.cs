@@ -1,0 +1,26 @@
+using UnityEngine;
+
+namespace UpgradeSystem.Conditions
+{
+    [CreateAssetMenu(fileName = "ComplexUpgradeCondition", menuName = "ScriptableObject / Upgrades / Conditions / ComplexUpgradeCondition")]
+    public sealed class ComplexUpgradeCondition : UpgradeConditionBase
+    {
+        [SerializeField] private UpgradeConditionBase[] _conditions;
+
+        /// <summary>
+        /// Logical AND across all conditions; an empty array gives true.
+        /// </summary>
+        public override bool IsAwailiable(IUpgradeHandler upgrade)
+        {
+            foreach (var condition in _conditions)
+            {
+                if (!condition.IsAwailiable(upgrade))
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+    }
+}
