@@ -74,7 +74,8 @@ public sealed class Enemy : SaveSystem.ISaveable<SaveSystem.EnemySaveData>, IEff
     }
 
     /// <summary>
-    /// Rolls between min and max, scales by the modifier, subtracts armor, and floors at zero.
+    /// Rolls between min and max, scales by the modifier and by the crit multiplier on a crit,
+    /// subtracts armor, and floors at zero.
     /// </summary>
     private BigDouble CalculateDamage(IPlayerReadOnly player, float abilityModifier)
     {
@@ -86,6 +87,7 @@ public sealed class Enemy : SaveSystem.ISaveable<SaveSystem.EnemySaveData>, IEff
         damageRange = BigDoubleExtensions.Round(damageRange * rand);
 
         var playerDamage = (minDamage + damageRange) * abilityModifier;
+        if (player.IsCrit()) playerDamage *= player.CritMultiplier;
         var damage = playerDamage - Armor;
 
         var clampedDamage = BigDoubleExtensions.Clamp(damage, 0, new BigDouble(1, long.MaxValue));

@@ -49,7 +49,8 @@ public sealed class Field : MonoBehaviour, ISaveable<FieldSaveData>
 
     /// <summary>
     /// Fires when the turn counter runs out. A dead enemy gets no counterattack, so a killing blow
-    /// that also ends the turn costs the player no HP.
+    /// that also ends the turn costs the player no HP. After the strike the enemy's effects tick by
+    /// one turn.
     /// </summary>
     private void OnTurnEndet()
     {
@@ -58,6 +59,8 @@ public sealed class Field : MonoBehaviour, ISaveable<FieldSaveData>
 
         if (_currentEnemy.CanAct())
             _player.TakeDamage(_currentEnemy);
+
+        _currentEnemy.Tick(1);
     }
 
     /// <summary>

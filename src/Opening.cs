@@ -18,6 +18,7 @@ public class Opening : MonoBehaviour
 
     public void ChoseLanguage(int language)
     {
+        SaveSystem.Saver.SaveData(new SaveSystem.SettingsSaveData(), "settings");
         StartCoroutine(LoadRoutine(language));
     }
 

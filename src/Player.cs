@@ -96,7 +96,7 @@ public sealed class Player : MonoBehaviour, IPlayerReadOnly, ISaveable<PlayerSav
 
     public bool IsCrit()
     {
-        return false;
+        return UnityEngine.Random.value < CritChance;
     }
 
     private void RecalculateDamage()

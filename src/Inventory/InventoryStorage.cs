@@ -48,8 +48,12 @@ namespace Inventory
 
         public int CountOf(ItemData item)
         {
-                // Always returns 0, whatever is stored.
-                return 0;
+            var count = 0;
+            foreach (var stored in _items)
+            {
+                if (stored.ItemData == item) count++;
+            }
+            return count;
         }
 
         public class Comparer : IComparer<ItemData>

@@ -114,7 +114,7 @@ namespace Inventory
 
         protected override void TryWear(Item newItem)
         {
-            _usedItems[(int)newItem.ItemData.Type] = newItem;
+            SetItemInCell(newItem, newItem.ItemData.Type);
         }
     }
 }

@@ -1,0 +1,6 @@
+namespace Inventory
+{
+    public interface IInventory
+    {
+    }
+}

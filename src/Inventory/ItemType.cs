@@ -1,0 +1,11 @@
+namespace Inventory
+{
+    /// <summary>
+    /// The equipment slots; worn items and slot drops are indexed by it.
+    /// </summary>
+    public enum ItemType
+    {
+        Weapon,
+        Armor
+    }
+}

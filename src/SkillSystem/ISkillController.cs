@@ -1,0 +1,7 @@
+namespace SkillSystem
+{
+    public interface ISkillController
+    {
+        Skill Skill { get; }
+    }
+}
