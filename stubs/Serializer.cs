@@ -47,8 +47,8 @@ namespace UnityEngine
         {
             switch (value)
             {
-                case null:
-                    return null;
+                case null or string or ValueType:
+                    return value;
                 case Object obj:
                     return map.TryGetValue(obj, out var mapped) ? mapped : obj;
                 case Delegate call:

@@ -17,7 +17,7 @@ namespace UnityEngine
 
         internal bool IsDestroyed { get; set; }
 
-        public string name { get; set; }
+        public virtual string name { get; set; }
 
         public int GetInstanceID() => _id;
 
@@ -115,6 +115,12 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
 
         public Transform transform => gameObject.transform;
+
+        public override string name
+        {
+            get => gameObject.name;
+            set => gameObject.name = value;
+        }
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 

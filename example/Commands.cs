@@ -1,0 +1,100 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Example
+{
+    /// <summary>
+    /// Turns the player's typed commands into the engine's input, each running at least one frame.
+    /// An object is named as NAME, or NAME#N for the N-th of several with that name.
+    /// </summary>
+    public sealed class Commands
+    {
+        private readonly TextWriter _output;
+
+        public Commands(TextWriter output) => _output = output;
+
+        public const string Help = "click NAME | key K | enter NAME | exit NAME | press NAME | release NAME | " +
+            "drag NAME to NAME | drag NAME to nothing | wait SECONDS | show | help | quit";
+
+        public void Run(string line)
+        {
+            var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) return;
+            var argument = words.Length > 1 ? words[1] : null;
+            switch (words[0])
+            {
+                case "click":
+                    if (!Engine.Click(Find(argument))) _output.WriteLine($"{argument} can't be clicked");
+                    break;
+                case "key":
+                    Engine.PressKey(Enum.Parse<KeyCode>(argument, true));
+                    break;
+                case "enter":
+                    Engine.PointerEnter(Find(argument));
+                    break;
+                case "exit":
+                    Engine.PointerExit(Find(argument));
+                    break;
+                case "press":
+                    Engine.PointerDown(Find(argument));
+                    break;
+                case "release":
+                    Engine.PointerUp(Find(argument));
+                    break;
+                case "drag" when words.Length == 4 && words[2] == "to":
+                    Engine.Drag(Find(argument), words[3] == "nothing" ? null : Find(words[3]));
+                    break;
+                case "wait":
+                    var frames = (int)Math.Ceiling(float.Parse(argument, CultureInfo.InvariantCulture) / Time.FrameStep - 1e-4);
+                    for (var i = 1; i < frames && !Engine.QuitRequested; i++) Engine.Frame();
+                    break;
+                case "show":
+                    Show();
+                    break;
+                case "help":
+                    _output.WriteLine(Help);
+                    break;
+                default:
+                    _output.WriteLine($"Unknown command. {Help}");
+                    return;
+            }
+            Engine.Frame();
+        }
+
+        /// <summary>
+        /// Finds an active object by its name; NAME#2 is the second of that name.
+        /// </summary>
+        public static GameObject Find(string name)
+        {
+            var parts = (name ?? string.Empty).Split('#');
+            var index = parts.Length > 1 ? int.Parse(parts[1]) - 1 : 0;
+            return Engine.SceneObjects.Where(o => o.activeInHierarchy && o.name == parts[0]).Skip(index).FirstOrDefault()
+                ?? throw new ArgumentException($"No active object named {name}");
+        }
+
+        /// <summary>
+        /// Prints every active text, slider and image with its object's name, the buttons, and the
+        /// open windows.
+        /// </summary>
+        private void Show()
+        {
+            var objects = Engine.SceneObjects.Where(o => o.activeInHierarchy).ToList();
+            foreach (var gameObject in objects)
+            {
+                if (gameObject.TryGetComponent(out TMP_Text text)) _output.WriteLine($"{gameObject.name}: \"{text.text}\"");
+                if (gameObject.TryGetComponent(out Slider slider)) _output.WriteLine($"{gameObject.name}: slider {slider.value:0.##}");
+                if (gameObject.TryGetComponent(out Image image))
+                {
+                    _output.WriteLine($"{gameObject.name}: image {image.sprite?.name ?? "blank"}, {image.color}, fill {image.fillAmount:0.##}");
+                }
+            }
+            _output.WriteLine("buttons: " + string.Join(", ", objects.Where(o => o.TryGetComponent(out Button b) && b.interactable).Select(o => o.name)));
+            _output.WriteLine("windows open: " + string.Join(", ", objects.Where(o => o.TryGetComponent(out Window _)).Select(o => o.name)));
+        }
+    }
+}
