@@ -29,41 +29,54 @@ namespace Example
             switch (words[0])
             {
                 case "click":
-                    if (!Engine.Click(Find(argument))) _output.WriteLine($"{argument} can't be clicked");
+                    var target = Find(argument);
+                    Engine.Frame(() =>
+                    {
+                        if (!Engine.Click(target)) _output.WriteLine($"{argument} can't be clicked");
+                    });
                     break;
                 case "key":
                     Engine.PressKey(Enum.Parse<KeyCode>(argument, true));
+                    Engine.Frame();
                     break;
                 case "enter":
-                    Engine.PointerEnter(Find(argument));
+                    Pointer(Engine.PointerEnter, argument);
                     break;
                 case "exit":
-                    Engine.PointerExit(Find(argument));
+                    Pointer(Engine.PointerExit, argument);
                     break;
                 case "press":
-                    Engine.PointerDown(Find(argument));
+                    Pointer(Engine.PointerDown, argument);
                     break;
                 case "release":
-                    Engine.PointerUp(Find(argument));
+                    Pointer(Engine.PointerUp, argument);
                     break;
                 case "drag" when words.Length == 4 && words[2] == "to":
-                    Engine.Drag(Find(argument), words[3] == "nothing" ? null : Find(words[3]));
+                    var dragged = Find(argument);
+                    var over = words[3] == "nothing" ? null : Find(words[3]);
+                    Engine.Frame(() => Engine.Drag(dragged, over));
                     break;
                 case "wait":
                     var frames = (int)Math.Ceiling(float.Parse(argument, CultureInfo.InvariantCulture) / Time.FrameStep - 1e-4);
-                    for (var i = 1; i < frames && !Engine.QuitRequested; i++) Engine.Frame();
+                    for (var i = 0; i < Math.Max(frames, 1) && !Engine.QuitRequested; i++) Engine.Frame();
                     break;
                 case "show":
                     Show();
+                    Engine.Frame();
                     break;
                 case "help":
                     _output.WriteLine(Help);
                     break;
                 default:
                     _output.WriteLine($"Unknown command. {Help}");
-                    return;
+                    break;
             }
-            Engine.Frame();
+        }
+
+        private static void Pointer(Action<GameObject> action, string name)
+        {
+            var target = Find(name);
+            Engine.Frame(() => action(target));
         }
 
         /// <summary>

@@ -77,10 +77,11 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// One frame: Start for the new behaviours, Update, the coroutines, then the scene switch and
-        /// the destructions asked for during the frame.
+        /// One frame: Start for the new behaviours, the player's pointer input (as the event system
+        /// handles it), Update, the coroutines, then the scene switch and the destructions asked for
+        /// during the frame.
         /// </summary>
-        public static void Frame()
+        public static void Frame(Action input = null)
         {
             Frames++;
             Clock += Time.FrameStep;
@@ -95,6 +96,7 @@ namespace UnityEngine
                     if (Call(behaviour, "Start") is IEnumerator routine) behaviour.StartCoroutine(routine);
                 }
             } while (started);
+            input?.Invoke();
 
             foreach (var behaviour in Behaviours().Where(b => b.Started))
             {
