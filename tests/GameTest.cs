@@ -35,7 +35,7 @@ namespace Tests
         public void Dispose()
         {
             Engine.Reset();
-            Directory.Delete(_folder, true);
+            if (Directory.Exists(_folder)) Directory.Delete(_folder, true);
             Assert.DoesNotContain("[exception]", Log.ToString());
         }
 
@@ -91,7 +91,7 @@ namespace Tests
 
         protected void KillLevel()
         {
-            for (var i = 0; i < 50 && !Shown("Chest"); i++) Do("click Enemy");
+            for (var i = 0; i < 50 && !Shown("Chest"); i++) Do(Shown("Enemy") ? "click Enemy" : "wait 0.02");
         }
 
         /// <summary>
