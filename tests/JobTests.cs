@@ -255,9 +255,12 @@ namespace Tests
         {
             Load();
             Goblin();
+            var hurt = (ScriptableRendererFeature)typeof(FX.RenderFicherController).GetField("_fullScreenEffect",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Get<FX.RenderFicherController>("HurtEffect"));
+            Assert.False(hurt.isActive);
             Turn();
             Assert.Equal(1, Count("DamageSound plays Hurt"));
-            Assert.True(Get<FX.RenderFicherController>("HurtEffect") != null);
+            Assert.True(hurt.isActive);
             Continue(save => save.Field = new FieldSaveData { Level = 1, EnemiesLeft = 1, EnemySaveData = new EnemySaveData { ID = 4, CurrentHp = 1 } });
             Do("click Enemy");
             var popUp = Engine.SceneObjects.Single(o => o.name == "PopUp" && o.GetComponent<TMPro.TMP_Text>().text == "+ 1");

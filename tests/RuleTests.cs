@@ -202,7 +202,7 @@ namespace Tests
             Assert.Equal("1.5", NumberFormatter.Format(1.5));
             Assert.Equal("12", NumberFormatter.Format(12.7f));
             Assert.Equal("1.23M", NumberFormatter.Format(1234567));
-            Assert.Equal("1e+70", NumberFormatter.Format(1e70).Replace("e70", "e+70"));
+            Assert.Equal("1e70", NumberFormatter.Format(1e70));
             Assert.Equal("-5", NumberFormatter.Format(-5));
             Assert.Equal("NaN", NumberFormatter.Format(double.NaN));
             Assert.Equal("45B", NumberFormatter.Format(new BigDouble(4.5, 10)));
