@@ -89,6 +89,18 @@ namespace Tests
             if (skills is not null) save.Skills.Levels = skills.ToList();
         });
 
+        /// <summary>
+        /// With skill 4 learned and this seed, a pig shows when level 2 starts.
+        /// </summary>
+        protected void ShowPig()
+        {
+            Load();
+            UnityEngine.Random.InitState(0);
+            Continue(save => save.Skills.Levels = new() { 0, 0, 0, 0, 1, 0 });
+            KillLevel();
+            Do("click Chest");
+        }
+
         protected void KillLevel()
         {
             for (var i = 0; i < 50 && !Shown("Chest"); i++) Do(Shown("Enemy") ? "click Enemy" : "wait 0.02");

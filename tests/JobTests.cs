@@ -187,11 +187,7 @@ namespace Tests
         [Fact]
         public void HiddenPig_CollectingAShownPigPaysTheLevelInGold()
         {
-            Load();
-            UnityEngine.Random.InitState(0);
-            Continue(save => save.Skills.Levels = new() { 0, 0, 0, 0, 1, 0 });
-            KillLevel();
-            Do("click Chest");
+            ShowPig();
             var gold = int.Parse(Text("GoldText"));
             var level = Get<Field>("Field").Level;
             Do(Shown("Pig0") ? "click Pig0" : "click Pig1");

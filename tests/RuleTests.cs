@@ -175,11 +175,7 @@ namespace Tests
         [Fact]
         public void HiddenPig_TheChestCountsAShownPigAsMissed()
         {
-            Load();
-            UnityEngine.Random.InitState(0);
-            Continue(save => save.Skills.Levels = new() { 0, 0, 0, 0, 1, 0 });
-            KillLevel();
-            Do("click Chest");
+            ShowPig();
             Assert.True(Shown("Pig0") || Shown("Pig1"));
             KillLevel();
             Assert.Equal("1 ", Text("StatPigsMissed"));
