@@ -134,8 +134,6 @@ namespace UnityEngine
 
         public Transform parent { get; private set; }
 
-        public int childCount => Children.Count;
-
         public Transform GetChild(int index) => Children[index];
 
         public Vector3 localPosition
@@ -243,8 +241,6 @@ namespace UnityEngine
 
         public static float deltaTime => FrameStep;
         public static float unscaledDeltaTime => FrameStep;
-        public static float time => (float)Engine.Clock;
-        public static int frameCount => Engine.Frames;
     }
 
     public enum KeyCode
