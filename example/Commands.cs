@@ -99,7 +99,11 @@ namespace Example
             var objects = Engine.SceneObjects.Where(o => o.activeInHierarchy).ToList();
             foreach (var gameObject in objects)
             {
-                if (gameObject.TryGetComponent(out TMP_Text text)) _output.WriteLine($"{gameObject.name}: \"{text.text}\"");
+                if (gameObject.TryGetComponent(out TMP_Text text))
+                {
+                    var color = text.color.Equals(Color.white) ? string.Empty : $" {text.color}";
+                    _output.WriteLine($"{gameObject.name}: \"{text.text}\"{color}");
+                }
                 if (gameObject.TryGetComponent(out Slider slider)) _output.WriteLine($"{gameObject.name}: slider {slider.value:0.##}");
                 if (gameObject.TryGetComponent(out Image image))
                 {

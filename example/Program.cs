@@ -15,6 +15,7 @@ namespace Example
             Scenes.Register();
             SceneManager.LoadScene(0);
             Engine.Frame();
+            Engine.Frame();
             Console.WriteLine(Commands.Help);
             var commands = new Commands(Console.Out);
             string line;
