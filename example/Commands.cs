@@ -25,6 +25,19 @@ namespace Example
         {
             var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0) return;
+            try
+            {
+                Execute(words);
+            }
+            catch (Exception e) when (e is ArgumentException or FormatException)
+            {
+                _output.WriteLine(e.Message);
+                Engine.Frame();
+            }
+        }
+
+        private void Execute(string[] words)
+        {
             var argument = words.Length > 1 ? words[1] : null;
             switch (words[0])
             {

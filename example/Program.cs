@@ -21,14 +21,7 @@ namespace Example
             string line;
             while (!Engine.QuitRequested && (line = Console.ReadLine()) != null && line.Trim() != "quit")
             {
-                try
-                {
-                    commands.Run(line);
-                }
-                catch (Exception e) when (e is ArgumentException or FormatException)
-                {
-                    Console.WriteLine(e.Message);
-                }
+                commands.Run(line);
             }
         }
     }
