@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -14,6 +15,14 @@ namespace Example
     /// </summary>
     public sealed class Commands
     {
+        private static readonly Dictionary<string, Action<GameObject>> PointerCommands = new()
+        {
+            ["enter"] = Engine.PointerEnter,
+            ["exit"] = Engine.PointerExit,
+            ["press"] = Engine.PointerDown,
+            ["release"] = Engine.PointerUp,
+        };
+
         private readonly TextWriter _output;
 
         public Commands(TextWriter output) => _output = output;
@@ -52,17 +61,9 @@ namespace Example
                     Engine.PressKey(Enum.Parse<KeyCode>(argument, true));
                     Engine.Frame();
                     break;
-                case "enter":
-                    Pointer(Engine.PointerEnter, argument);
-                    break;
-                case "exit":
-                    Pointer(Engine.PointerExit, argument);
-                    break;
-                case "press":
-                    Pointer(Engine.PointerDown, argument);
-                    break;
-                case "release":
-                    Pointer(Engine.PointerUp, argument);
+                case var word when PointerCommands.TryGetValue(word, out var pointer):
+                    var pointed = Find(argument);
+                    Engine.Frame(() => pointer(pointed));
                     break;
                 case "drag" when words.Length == 4 && words[2] == "to":
                     var dragged = Find(argument);
@@ -84,12 +85,6 @@ namespace Example
                     _output.WriteLine($"Unknown command. {Help}");
                     break;
             }
-        }
-
-        private static void Pointer(Action<GameObject> action, string name)
-        {
-            var target = Find(name);
-            Engine.Frame(() => action(target));
         }
 
         /// <summary>

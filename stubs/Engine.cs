@@ -91,7 +91,6 @@ namespace UnityEngine
                 started = false;
                 foreach (var behaviour in Behaviours().Where(b => b.Enabled && !b.Started))
                 {
-                    if (!behaviour.Enabled || behaviour.Started) continue;
                     behaviour.Started = started = true;
                     if (Call(behaviour, "Start") is IEnumerator routine) behaviour.StartCoroutine(routine);
                 }
@@ -274,7 +273,7 @@ namespace UnityEngine
                 behaviour.Awoken = true;
                 Call(behaviour, "Awake");
             }
-            var enable = live && behaviour.enabled && behaviour.gameObject.activeInHierarchy;
+            var enable = live && behaviour.enabled;
             if (enable && !behaviour.Enabled)
             {
                 behaviour.Enabled = true;

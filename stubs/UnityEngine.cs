@@ -21,8 +21,6 @@ namespace UnityEngine
 
         public int GetInstanceID() => _id;
 
-        public override string ToString() => name;
-
         /// <summary>
         /// A destroyed object compares equal to null.
         /// </summary>
