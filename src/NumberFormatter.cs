@@ -84,7 +84,7 @@ public static class NumberFormatter
             if (simple < 10 && simple % 1 != 0)
                 result = simple.ToString("0.##", CultureInfo.InvariantCulture);
             else
-                result = simple.ToString(CultureInfo.InvariantCulture);
+                result = Math.Floor(simple).ToString(CultureInfo.InvariantCulture);
         }
         else
         {

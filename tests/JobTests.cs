@@ -166,6 +166,7 @@ namespace Tests
             Assert.Equal("ArmorSlot", Obj("Cell").transform.parent.gameObject.name);
             Assert.Equal("Level 1", Text("DamageLevel"));
             Assert.Equal("120 / 120", Text("HPText"));
+            Assert.Equal("4 ", Text("StatHits"));
             Do("click Enemy");
             Assert.Equal("5 ", Text("StatHits"));
         }

@@ -201,6 +201,7 @@ namespace Tests
             Assert.Equal("1e70", NumberFormatter.Format(1e70));
             Assert.Equal("-5", NumberFormatter.Format(-5));
             Assert.Equal("NaN", NumberFormatter.Format(double.NaN));
+            Assert.Equal("17", NumberFormatter.Format(new BigDouble(17.7, 0)));
             Assert.Equal("45B", NumberFormatter.Format(new BigDouble(4.5, 10)));
             Assert.Equal("4.5e70", NumberFormatter.Format(new BigDouble(4.5, 70)));
             Assert.Equal("-1.5", NumberFormatter.Format(new BigDouble(-1.5, 0)));

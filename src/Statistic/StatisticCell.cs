@@ -34,12 +34,13 @@ namespace Statistic
         }
 
         /// <summary>
-        /// Raises no event, so views keep their old text until the next Add.
+        /// Raises ValueChanged with the loaded total, as Add does.
         /// </summary>
         public void Load(StatisticElementSaveData save)
         {
             _current = save.Current;
             _previous = save.Previous;
+            ValueChanged?.Invoke(Total);
         }
     }
 }
