@@ -75,8 +75,8 @@ namespace Example
                     for (var i = 0; i < Math.Max(frames, 1) && !Engine.QuitRequested; i++) Engine.Frame();
                     break;
                 case "show":
-                    Show();
                     Engine.Frame();
+                    Show();
                     break;
                 case "help":
                     _output.WriteLine(Help);

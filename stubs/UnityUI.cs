@@ -116,6 +116,10 @@ namespace UnityEngine.Rendering.Universal
     {
         public bool isActive { get; private set; } = true;
 
-        public void SetActive(bool active) => isActive = active;
+        public void SetActive(bool active)
+        {
+            isActive = active;
+            if (active) Engine.Print($"[renderer] {name} is on");
+        }
     }
 }
