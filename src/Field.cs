@@ -166,7 +166,7 @@ public sealed class Field : MonoBehaviour, ISaveable<FieldSaveData>
         {
             Level = _level,
             EnemiesLeft = _enemiesLeft,
-            EnemySaveData = _currentEnemy?.Save()
+            EnemySaveData = _enemiesLeft > 0 ? _currentEnemy?.Save() : null
         };
     }
 
@@ -195,13 +195,17 @@ public sealed class Field : MonoBehaviour, ISaveable<FieldSaveData>
     }
 
     /// <summary>
-    /// Puts the field back to level 1 with one enemy, and that enemy always uses spawner id 4
-    /// instead of the random level pick.
+    /// Puts the field back to level 1 with one enemy, hiding the chest and raising the level events
+    /// as a level start does. That enemy always uses spawner id 4 instead of the random level pick.
     /// </summary>
     internal void OnRestartPlus()
     {
         _level = 1;
         _enemiesLeft = 1;
+        _chest.gameObject.SetActive(false);
+        _enemyButton.SetActive(true);
+        NextLevelStarted?.Invoke(_level);
+        EnemiesLeftChanged?.Invoke(_enemiesLeft, _level);
         SpawnLoadedEnemy(4);
     }
 }

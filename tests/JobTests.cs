@@ -57,11 +57,14 @@ namespace Tests
         }
 
         [Fact]
-        public void Progress_AKillPaysGold_TheLastEnemyBringsTheChest_AndItsLootStartsTheNextLevel()
+        public void Progress_AKillPaysGold_TheLastEnemyBringsTheChest_WhichASaveKeeps_AndItsLootStartsTheNextLevel()
         {
             Load();
             KillLevel();
             Assert.Equal("1", Text("GoldText"));
+            Assert.False(Shown("Enemy"));
+            Continue(_ => { });
+            Assert.True(Shown("Chest"));
             Assert.False(Shown("Enemy"));
             Do("click Chest");
             Assert.Equal("Level: 2", Text("LevelText"));

@@ -110,7 +110,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Inventory_AWrongSlotSendsTheItemBack_AndCountOfCountsTheStoredItems()
+        public void Inventory_AWrongSlotSendsTheItemBack_CountOfCountsTheStoredItems_AndLoadFindsItemsById()
         {
             Load();
             Sword(1);
@@ -123,6 +123,10 @@ namespace Tests
             inventory.AddItem(inventory.AllItems[0], 2);
             Assert.Equal(2, storage.CountOf(inventory.AllItems[0]));
             Assert.Equal(0, storage.CountOf(inventory.AllItems[1]));
+
+            Set(inventory, "AllItems", Asset<AllItems>("Reordered", "_allItems", new[] { inventory.AllItems[3], inventory.AllItems[0] }));
+            inventory.Load(new InventorySaveData { Items = new[] { new ItemSaveData(0, 1, false) } });
+            Assert.Equal("Sword", storage.Items.Last().ItemData.Name);
         }
 
         [Fact]

@@ -16,6 +16,8 @@ namespace FX
         private readonly int _vorIntencity = Shader.PropertyToID("_VorIntencity");
         private readonly int _vIntencity = Shader.PropertyToID("_VIntencity");
 
+        private Coroutine _showRoutine;
+
         private void Start()
         {
             // The full-screen effect starts off and is only turned on by Hurt.
@@ -33,9 +35,11 @@ namespace FX
 
         public void Hurt()
         {
-            // Each call starts its own coroutine, so overlapping hurts all write to the same
-            // material.
-            StartCoroutine(Show());
+            // A new hurt stops the one still showing, so its fade cannot cut the new hold short.
+            if (_showRoutine != null)
+                StopCoroutine(_showRoutine);
+
+            _showRoutine = StartCoroutine(Show());
         }
 
         private IEnumerator Show()

@@ -38,11 +38,11 @@ namespace Inventory
             {
                 // The saved Amount becomes the item level, and a negative level stops the whole
                 // load with an exception.
-                if (item.Amount < 0) throw new System.Exception(AllItems[item.ID].Name + " amount must be positive");
+                if (item.Amount < 0) throw new System.Exception(AllItems.GetItemFromId(item.ID).Name + " amount must be positive");
 
-                // The saved ID is used as an index into the AllItems array, not looked up with
-                // GetItemFromId, so the array order has to match the IDs.
-                var newItem = new Item(AllItems[item.ID], item.Amount);
+                // The saved ID is looked up with GetItemFromId, so the array order need not match
+                // the IDs.
+                var newItem = new Item(AllItems.GetItemFromId(item.ID), item.Amount);
 
                 // Equipping happens before the item is added to storage, so the slot for this item
                 // type already holds it when storage raises Changed.

@@ -66,14 +66,16 @@ namespace Inventory
             BigDouble amount = 0;
             foreach (var item in Storage.Items)
             {
-                // Every stored item is turned into crystals before storage is cleared. This does
-                // not touch the equipped slots.
+                // Every stored item, equipped or not, is turned into crystals before storage and
+                // the equipped slots are cleared.
                 amount += item.TotalCost;
             }
 
             _craftCrystals.Add(amount);
             Debug.Log(amount);
             Storage.Clear();
+            System.Array.Clear(_usedItems, 0, _usedItems.Length);
+            RecalculateValues();
         }
 
         public void SetItemInCell(Item item, ItemType type)

@@ -86,7 +86,7 @@ namespace PopUps
             enemy.Died -= OnEnemyDied;
             enemy.DamageTaken -= OnDamageTaken;
 
-            enemy = null;
+            _enemy = null;
         }
 
         private void OnNotEnoughGold()

@@ -106,7 +106,8 @@ namespace UpgradeSystem
         }
 
         /// <summary>
-        /// Resets every upgrade to level 1 and not to 0; visibility is not refreshed here.
+        /// Resets every upgrade to level 1 and not to 0, then rechecks visibility against the reset
+        /// levels.
         /// </summary>
         internal void OnRestartPlus()
         {
@@ -114,6 +115,8 @@ namespace UpgradeSystem
             {
                 upgrade.Upgrade.SetLevel(DefoultUpgradeLevel);
             }
+
+            UpdateVisibility();
         }
 
         /// <summary>
