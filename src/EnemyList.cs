@@ -16,10 +16,10 @@ public sealed class EnemyList : ScriptableObject
     public EnemyData Get()
     {
         var rand = UnityEngine.Random.Range(0, _sum);
-        foreach (var i in _chances)
+        foreach (var chance in _chances)
         {
-            rand -= i.Width;
-            if (rand <= 0) return i.Data;
+            rand -= chance.Width;
+            if (rand <= 0) return chance.Data;
         }
         throw new Exception("Invalid sum Value");
     }

@@ -55,7 +55,7 @@ namespace FX
             _inventory.NotEnoughShards -= OnNotEnoughShards;
         }
 
-        private void OnDamageTaken(BigDouble arg0)
+        private void OnDamageTaken(BigDouble damage)
         {
             // Getting hurt both triggers the screen effect and plays a sound.
             _hurtFX.Hurt();
@@ -67,13 +67,13 @@ namespace FX
             _chestPlayer.Play();
         }
 
-        private void OnSoftCurrencyValueChanges(BigDouble arg0)
+        private void OnSoftCurrencyValueChanges(BigDouble value)
         {
             // The coin sound plays on any change to the soft currency.
             _coinsPlayer.Play();
         }
 
-        private void OnCraftCrystalsValueChanges(BigDouble arg0)
+        private void OnCraftCrystalsValueChanges(BigDouble value)
         {
         }
 
@@ -91,7 +91,7 @@ namespace FX
             enemy.Died -= OnEnemyDied;
         }
 
-        private void OnEnemyDamageTaken(BigDouble arg0)
+        private void OnEnemyDamageTaken(BigDouble damage)
         {
             _damageEnemy.Play();
         }

@@ -49,7 +49,7 @@ namespace Hiddenobjects
             _counter.OnTurnEndet();
         }
 
-        private void OnNewEnemySpavned(Enemy arg0)
+        private void OnNewEnemySpavned(Enemy enemy)
         {
             _counter.OnTurnStarted();
         }

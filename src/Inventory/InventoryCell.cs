@@ -46,7 +46,7 @@ namespace Inventory
             _inventory.SetItemInCell(null, this.Item.ItemData.Type);
         }
 
-        private void OnDroped(BaseDrop arg0)
+        private void OnDroped(BaseDrop drop)
         {
             // On drop the item is equipped in its slot again, and the stats are recalculated.
             _inventory.SetItemInCell(this.Item, Item.ItemData.Type);

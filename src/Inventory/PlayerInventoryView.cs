@@ -31,7 +31,7 @@ namespace Inventory
             _inventory.Upgraded -= OnUpgraded;
         }
 
-        private void OnChanged(Item arg0)
+        private void OnChanged(Item changedItem)
         {
             // Every cell is destroyed and recreated on any change. Equipped items are placed in
             // their slot drops, the rest in the content area.

@@ -17,9 +17,9 @@ namespace PopUps
         /// </summary>
         public void Spawn(Vector2 position, string message)
         {
-            var temp = Object.Instantiate(_template, position, Quaternion.identity, _parent);
+            var popUp = Object.Instantiate(_template, position, Quaternion.identity, _parent);
 
-            temp.Init(message);
+            popUp.Init(message);
         }
     }
 }
