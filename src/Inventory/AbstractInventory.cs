@@ -61,9 +61,9 @@ namespace Inventory
             ItemAdded?.Invoke();
         }
 
-        public void AddItem(ItemData data, int amount)
+        public void AddItem(ItemData data, int level)
         {
-            Storage.Add(new Item(data, amount));
+            Storage.Add(new Item(data, level));
             ItemAdded?.Invoke();
         }
 

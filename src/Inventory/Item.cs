@@ -10,10 +10,10 @@ namespace Inventory
         [field: SerializeField] public ItemData ItemData { get; private set; }
         [field: SerializeField] public int Level { get; private set; }
 
-        public Item(ItemData itemData, int amount)
+        public Item(ItemData itemData, int level)
         {
             ItemData = itemData;
-            Level = amount;
+            Level = level;
         }
 
         /// <summary>

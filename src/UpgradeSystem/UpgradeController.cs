@@ -31,9 +31,9 @@ namespace UpgradeSystem
         /// Hides the view when the condition fails, so the upgrade cannot be bought from the
         /// screen.
         /// </summary>
-        public void UpdateVisibility(IUpgradeHandler upgrade)
+        public void UpdateVisibility(IUpgradeHandler upgradeHandler)
         {
-            View.gameObject.SetActive(Condition.IsAwailiable(upgrade));
+            View.gameObject.SetActive(Condition.IsAwailiable(upgradeHandler));
         }
     }
 }

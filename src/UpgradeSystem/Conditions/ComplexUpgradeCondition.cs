@@ -10,11 +10,11 @@ namespace UpgradeSystem.Conditions
         /// <summary>
         /// Logical AND across all conditions; an empty array gives true.
         /// </summary>
-        public override bool IsAwailiable(IUpgradeHandler upgrade)
+        public override bool IsAwailiable(IUpgradeHandler upgradeHandler)
         {
             foreach (var condition in _conditions)
             {
-                if (!condition.IsAwailiable(upgrade))
+                if (!condition.IsAwailiable(upgradeHandler))
                 {
                     return false;
                 }

@@ -8,7 +8,7 @@ namespace UpgradeSystem.Conditions
         /// <summary>
         /// Always available.
         /// </summary>
-        public override bool IsAwailiable(IUpgradeHandler upgrade)
+        public override bool IsAwailiable(IUpgradeHandler upgradeHandler)
         {
             return true;
         }

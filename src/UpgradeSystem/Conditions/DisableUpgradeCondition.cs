@@ -8,7 +8,7 @@ namespace UpgradeSystem.Conditions
         /// <summary>
         /// Never available, keeping the upgrade hidden.
         /// </summary>
-        public override bool IsAwailiable(IUpgradeHandler upgrade)
+        public override bool IsAwailiable(IUpgradeHandler upgradeHandler)
         {
             return false;
         }

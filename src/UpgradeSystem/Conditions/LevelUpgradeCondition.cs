@@ -11,9 +11,9 @@ namespace UpgradeSystem.Conditions
         /// <summary>
         /// Requires the named upgrade to be at least the configured level.
         /// </summary>
-        public override bool IsAwailiable(IUpgradeHandler upgrade)
+        public override bool IsAwailiable(IUpgradeHandler upgradeHandler)
         {
-            return upgrade[_upgradesName].Upgrade.Level >= _level;
+            return upgradeHandler[_upgradesName].Upgrade.Level >= _level;
         }
     }
 }

@@ -11,9 +11,9 @@ namespace UpgradeSystem.Conditions
         /// <summary>
         /// Short-circuits, so the second condition is not checked when the first passes.
         /// </summary>
-        public override bool IsAwailiable(IUpgradeHandler upgrade)
+        public override bool IsAwailiable(IUpgradeHandler upgradeHandler)
         {
-            return _first.IsAwailiable(upgrade) || _second.IsAwailiable(upgrade);
+            return _first.IsAwailiable(upgradeHandler) || _second.IsAwailiable(upgradeHandler);
         }
     }
 }

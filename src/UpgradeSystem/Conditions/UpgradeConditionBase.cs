@@ -7,6 +7,6 @@ namespace UpgradeSystem.Conditions
     /// </summary>
     public abstract class UpgradeConditionBase : ScriptableObject
     {
-        public abstract bool IsAwailiable(IUpgradeHandler upgrade);
+        public abstract bool IsAwailiable(IUpgradeHandler upgradeHandler);
     }
 }
