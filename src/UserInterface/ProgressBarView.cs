@@ -25,7 +25,7 @@ namespace UserInterface
         /// </summary>
         private void OnEnemiesLeftChanged(int enemiesLeft, int level)
         {
-            _bar.value = (float)(level - enemiesLeft) / (float)level;
+            _bar.value = (float)(level - enemiesLeft) / level;
         }
     }
 }
